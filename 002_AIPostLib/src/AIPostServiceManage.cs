@@ -145,6 +145,8 @@ namespace AIPostLib
                     {
                         SpaicFileSystemWatcher spaicFileSystemWatcher = new SpaicFileSystemWatcher();
                         spaicFileSystemWatcher.Path = CreateFolder;
+                        spaicFileSystemWatcher.TypeKey = o.Key;
+                        spaicFileSystemWatcher.TypeValue = o.Value;
                         spaicFileSystemWatcher.Filter = "*.*";
                         // A larger buffer lets more events build up before the watcher overflows
                         // and loses them.
@@ -235,7 +237,7 @@ namespace AIPostLib
             string HotFolder = Path.Combine(_RootDirectory, "スパイクセンター", FileFolder, @"01_依頼\");
             if (FullPath.IndexOf(HotFolder) == 0)
             {
-                return FullPath.Substring(HotFolder.Length);
+                return FullPath.Substring(HotFolder.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             }
             return string.Empty;
         }
