@@ -123,7 +123,7 @@ namespace JpgViewer
 			try
 			{
 				// 結果
-				int result = _Service.GetSupportList(ref SupportList);
+				int result = _Service.GetSupportList(out SupportList);
 
 				// リスト取得に失敗
 				if (result != 1)
