@@ -39,9 +39,9 @@ namespace AIPostLib
 
         public string UserID => getValue("UserID");
 
-        public string GetWinProductId => Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "ProductId", null) as string ?? string.Empty;
+        public string GetWinProductId { get; } = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "ProductId", null) as string ?? string.Empty;
 
-        public string GetPcName => Environment.MachineName;
+        public string GetPcName { get; } = Environment.MachineName;
 
         public string GetAIFolder()
         {
