@@ -176,7 +176,9 @@ namespace JpgViewer
 				Count++;
 			}
 
-			comboSelectParper.SelectedIndex = selectindex;
+			// An empty list leaves the combo box without a selection.
+			if (Count > 0)
+				comboSelectParper.SelectedIndex = selectindex;
 		}
 
 		/// <summary>
@@ -202,7 +204,7 @@ namespace JpgViewer
 		private void buttonOK_Click(object sender, EventArgs e)
 		{
 			// ターゲットを割り出す
-			TargetKey = ((SupportItem)comboSelectParper.SelectedItem).Key.ToLower();
+			TargetKey = ((SupportItem)comboSelectParper.SelectedItem)?.Key.ToLower();
 
 			// リストクリア
 			CheckList.Clear();
