@@ -94,7 +94,7 @@ namespace AIPostLib
                 // sent.
                 try
                 {
-                    _service.RequestwaitFile.Remove(RequestFile);
+                    _service.RequestwaitFile.TryRemove(RequestFile, out _);
                 }
                 catch
                 {
@@ -145,7 +145,7 @@ namespace AIPostLib
                         {
                             // With no folder for this type, the entry is dropped and the loop is
                             // left without uploading.
-                            _service.RequestwaitFile.Remove(RequestFile);
+                            _service.RequestwaitFile.TryRemove(RequestFile, out _);
                             break;
                         }
                         var outputsaveDateFolder = DateTime.Now.ToString("yyyyMMdd");
@@ -181,7 +181,7 @@ namespace AIPostLib
                     {
                         try
                         {
-                            _service.RequestwaitFile.Remove(RequestFile);
+                            _service.RequestwaitFile.TryRemove(RequestFile, out _);
                             break;
                         }
                         catch
@@ -199,7 +199,7 @@ namespace AIPostLib
                     {
                         // After the last retry, the entry is dropped and a text note is written
                         // where the result would have gone, named after the image plus .txt.
-                        _service.RequestwaitFile.Remove(RequestFile);
+                        _service.RequestwaitFile.TryRemove(RequestFile, out _);
                         CreateErrFile(string.Format(@"{0}.txt", AIresultPath), "AI解析に失敗しました。\r\n契約期間、または、インターネットへの接続状況を確認してください。");
 
                     }
@@ -216,7 +216,7 @@ namespace AIPostLib
                     }
                     else
                     {
-                        _service.RequestwaitFile.Remove(RequestFile);
+                        _service.RequestwaitFile.TryRemove(RequestFile, out _);
                         CreateErrFile(string.Format(@"{0}.txt", AIresultPath), "AI解析に失敗しました。\r\nインターネットへの接続状況を確認してください。");
 
                     }

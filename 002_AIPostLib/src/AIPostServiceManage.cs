@@ -7,6 +7,7 @@
  * mirror the folder layout. ReadFile and IsFileLocked serve UpLoad when it takes an entry.
  */
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -18,9 +19,10 @@ namespace AIPostLib
         List<SpaicFileSystemWatcher> spaicFileSystemWatchers = new List<SpaicFileSystemWatcher>();
         /// <summary>
         /// Shared with AIPostManage, which reads the first entry and removes entries once handled;
-        /// a path already present is never added twice.
+        /// a path already present is never added twice. Watcher events add to it from thread-pool
+        /// threads, so it is a concurrent dictionary.
         /// </summary>
-        public Dictionary<string, UpFile> RequestwaitFile = new Dictionary<string, UpFile>();
+        public ConcurrentDictionary<string, UpFile> RequestwaitFile = new ConcurrentDictionary<string, UpFile>();
 
         /// <summary>
         /// Root used for the current watchers; ReStart compares it with the new root to detect a
@@ -218,7 +220,7 @@ namespace AIPostLib
                     // are not queued.
                     if (!string.IsNullOrEmpty(AIPath))
                     {
-                        RequestwaitFile.Add(FilePath, new UpFile(FileType, AIPath));
+                        RequestwaitFile.TryAdd(FilePath, new UpFile(FileType, AIPath));
                     }
                 }
             }
