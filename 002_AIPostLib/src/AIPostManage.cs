@@ -122,13 +122,13 @@ namespace AIPostLib
             {
                 try
                 {
-                    // Only the first pass reads and moves the file; on retries FileBinary is
-                    // already set, so the same bytes are resent without touching the disk again.
+                    // FileBinary is set only once the file has been read and moved, so a retry
+                    // after a failed read or move does both again, and a retry after a refused
+                    // upload resends the same bytes without touching the disk.
                     if (FileBinary == null)
                     {
 
                         #region 出力処理
-                        FileBinary = _service.ReadFile(RequestFile);
                         //原稿区分のフォルダ名を取得する
                         string FileFolder = string.Empty;
                         // Linear lookup of the entry's type key in License; the first match wins.
@@ -168,9 +168,13 @@ namespace AIPostLib
                         // AIresultPath only names the error note written when every attempt fails.
                         AIresultPath = getUniqueFilePath(AIresultPath, Path.GetFileName(RequestFile));
 
+                        // Read only now, so that a failed read leaves AIresultPath naming the error
+                        // note.
+                        byte[] ReadBinary = _service.ReadFile(RequestFile);
                         // Moving the file out of 01_依頼 keeps a later folder scan from queueing it
                         // again.
                         File.Move(RequestFile, OriginalPath);
+                        FileBinary = ReadBinary;
                         #endregion
                     }
 
