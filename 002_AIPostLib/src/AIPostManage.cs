@@ -364,11 +364,12 @@ namespace AIPostLib
         }
 
         /// <summary>
-        /// Checks BasePath itself as a full file path.
+        /// Checks BasePath itself as a full file path; a taken name gets (1), (2) and so on in its
+        /// own folder.
         /// </summary>
         private string getUniqueFilePath(string BasePath)
         {
-            return getUniqueFilePath(BasePath, "");
+            return getUniqueFilePath(Path.GetDirectoryName(BasePath), Path.GetFileName(BasePath));
         }
         /// <summary>
         /// Example: with a.jpg and a(1).jpg already present, the loop returns a(2).jpg in BasePath;

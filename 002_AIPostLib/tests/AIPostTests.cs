@@ -190,10 +190,13 @@ namespace AIPostLib.Tests
         {
             string root = StandIn.Settings("user1");
             new AIPostWebServiceManage().Upload("user1", "id", "pc", "other", "../../../x.jpg", null);
+            new AIPostWebServiceManage().Upload("user1", "id", "pc", "other", "x.jpg", null);
             var manage = new AIPostManage();
             manage.Login();
             manage.DownLoad();
+            manage.DownLoad();
             Assert.StartsWith("AI解析に失敗しました。", File.ReadAllText(StandIn.Folder(root, @"不明\", @"02_解析結果\", Today, "x.jpg.txt")));
+            Assert.StartsWith("AI解析に失敗しました。", File.ReadAllText(StandIn.Folder(root, @"不明\", @"02_解析結果\", Today, "x.jpg(1).txt")));
             Assert.False(File.Exists(Path.Combine(root, "x.jpg")));
         }
 
