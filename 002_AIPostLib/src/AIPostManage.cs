@@ -325,15 +325,21 @@ namespace AIPostLib
             FileSaveFolder = getUniqueFilePath(FileSaveFolder, FileName);
 
             //ファイルを保存
+            bool Saved;
             if (GetAIImageBinaly != null)
             {
-                CreateFile(FileSaveFolder, GetAIImageBinaly);
+                Saved = CreateFile(FileSaveFolder, GetAIImageBinaly);
             }
             else
             {
                 // With no image bytes, a text note is written instead, named after the target path
                 // plus .txt.
-                CreateErrFile(getUniqueFilePath(string.Format(@"{0}.txt", FileSaveFolder)), "AI解析に失敗しました。正しい画像ファイルか確認してください。");
+                Saved = CreateErrFile(getUniqueFilePath(string.Format(@"{0}.txt", FileSaveFolder)), "AI解析に失敗しました。正しい画像ファイルか確認してください。");
+            }
+            // A result that could not be saved is not confirmed, so it stays on the server.
+            if (!Saved)
+            {
+                return;
             }
             //取得の完了
             _webService.DownloadComplete(_LocalSettings.UserID, _LocalSettings.GetWinProductId, _LocalSettings.GetPcName, GetAIFile);
@@ -399,10 +405,9 @@ namespace AIPostLib
         /// <summary>
         /// エラーファイルを作る
         /// </summary>
-        public void CreateErrFile(string FilePath, string ErrValue)
+        public bool CreateErrFile(string FilePath, string ErrValue)
         {
-            // Overwrites any file of that name; write errors are swallowed, so the caller gets no
-            // sign of failure.
+            // Overwrites any file of that name; a write error gives false.
             try
             {
                 using (StreamWriter wStream = new StreamWriter(FilePath, false))
@@ -412,15 +417,17 @@ namespace AIPostLib
             }
             catch
             {
-
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// ファイルを作る
         /// </summary>
-        public void CreateFile(string ImageFilePath, byte[] ImageData)
+        public bool CreateFile(string ImageFilePath, byte[] ImageData)
         {
-            // File.Create truncates an existing file; errors are swallowed as in CreateErrFile.
+            // File.Create truncates an existing file; a write error gives false, as in
+            // CreateErrFile.
             try
             {
                 using (FileStream jpgFileStream = File.Create(ImageFilePath))
@@ -430,8 +437,9 @@ namespace AIPostLib
             }
             catch
             {
-
+                return false;
             }
+            return true;
         }
         #endregion
         #endregion

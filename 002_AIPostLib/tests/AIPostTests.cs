@@ -179,8 +179,14 @@ namespace AIPostLib.Tests
             web.Upload("user1", "id", "pc", "receipt", Path.Combine("sub", "b.jpg"), Jpeg);
             var manage = new AIPostManage();
             manage.Login();
+            string saved = StandIn.Folder(root, "領収書", @"02_解析結果\", "sub", Today, "b.jpg");
+            Directory.CreateDirectory(saved);
             manage.DownLoad();
-            Assert.Equal(Jpeg, File.ReadAllBytes(StandIn.Folder(root, "領収書", @"02_解析結果\", "sub", Today, "b.jpg")));
+            Assert.Equal(1, web.GetRequestCount("user1", "id", "pc", out int kept, out _));
+            Assert.Equal(1, kept);
+            Directory.Delete(saved);
+            manage.DownLoad();
+            Assert.Equal(Jpeg, File.ReadAllBytes(saved));
             Assert.Equal(1, web.GetRequestCount("user1", "id", "pc", out int requests, out _));
             Assert.Equal(0, requests);
         }
