@@ -261,9 +261,9 @@ namespace AIPostLib
             }
 
             string AIKeyType = string.Empty;
-            string GetAIType = string.Empty;
-            byte[] GetAIImageBinaly = null;
-            string GetAIFile = string.Empty;
+            string GetAIFilePath = string.Empty;
+            byte[] GetAIImageBinary = null;
+            string GetAIImageGuid = string.Empty;
 
             //AIサーバーから画像のバイナリを得る
             try
@@ -277,7 +277,7 @@ namespace AIPostLib
                 return;
             }
             
-            if (_webService.Download(_LocalSettings.UserID, _LocalSettings.GetWinProductId, _LocalSettings.GetPcName, out AIKeyType, out GetAIType, out GetAIImageBinaly, out GetAIFile) != 1)
+            if (_webService.Download(_LocalSettings.UserID, _LocalSettings.GetWinProductId, _LocalSettings.GetPcName, out AIKeyType, out GetAIFilePath, out GetAIImageBinary, out GetAIImageGuid) != 1)
             {
                 return;
             }
@@ -305,14 +305,14 @@ namespace AIPostLib
             string ResultBaseFolder = FileSaveFolder;
 
             //相対パスを連結して、ファイル名のみに変換して保存パスに2段階絶対パスをつくる
-            FileSaveFolder = Path.Combine(FileSaveFolder, GetAIType);
+            FileSaveFolder = Path.Combine(FileSaveFolder, GetAIFilePath);
             //解析結果フォルダの外を指すパスはファイル名のみで保存する
             if (!IsInsideFolder(ResultBaseFolder, FileSaveFolder))
             {
                 // Example: a returned path such as ..\..\x.jpg, or an absolute path, resolves
                 // outside 02_解析結果, so only x.jpg is kept and it lands in that folder's own date
                 // subfolder.
-                FileSaveFolder = Path.Combine(ResultBaseFolder, Path.GetFileName(GetAIType));
+                FileSaveFolder = Path.Combine(ResultBaseFolder, Path.GetFileName(GetAIFilePath));
             }
             // Example: returned path sub\a.jpg gives FileName a.jpg and folder
             // 02_解析結果\sub\<yyyyMMdd>, the same layout UpLoad used for the original.
@@ -326,9 +326,9 @@ namespace AIPostLib
 
             //ファイルを保存
             bool Saved;
-            if (GetAIImageBinaly != null)
+            if (GetAIImageBinary != null)
             {
-                Saved = CreateFile(FileSaveFolder, GetAIImageBinaly);
+                Saved = CreateFile(FileSaveFolder, GetAIImageBinary);
             }
             else
             {
@@ -342,7 +342,7 @@ namespace AIPostLib
                 return;
             }
             //取得の完了
-            _webService.DownloadComplete(_LocalSettings.UserID, _LocalSettings.GetWinProductId, _LocalSettings.GetPcName, GetAIFile);
+            _webService.DownloadComplete(_LocalSettings.UserID, _LocalSettings.GetWinProductId, _LocalSettings.GetPcName, GetAIImageGuid);
 
         }
 
