@@ -462,7 +462,7 @@ namespace AIPostLib
             }
 
 
-            Int32 ret = 1;
+            int ret = 1;
             if (_LocalSettings.IsAIService())
             {
                 // Signs in again when a reset was asked for, when not signed in, when the calendar
@@ -474,7 +474,7 @@ namespace AIPostLib
                     // starts from.
                     ret = _webService.LoginForPC(_LocalSettings.UserID, _LocalSettings.GetWinProductId, _LocalSettings.GetPcName, out License);
                     LastLoginTime = DateTime.Now;
-                    IsLogin = ret == 1 ? true : false;
+                    IsLogin = ret == 1;
                     _LocalSettings.IsReset = false;
                     IsForcedReload = true;
                     // A return of 100 switches the AI service off locally, so IsAIService is false
