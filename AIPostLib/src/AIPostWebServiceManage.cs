@@ -26,15 +26,15 @@ namespace AIPostLib
         {
             // The base address comes from the app setting named u; it must be present, since a
             // missing key gives null and the constructor then throws.
-            string Spacipath = ConfigurationManager.AppSettings["u"];
+            string SpaicPath = ConfigurationManager.AppSettings["u"];
             // Example: a base ending in /app becomes /app/AIPostWS.asmx, while a base already
             // ending in / gets only the file name added.
-            if (Spacipath.LastIndexOf("/") != Spacipath.Length - 1)
+            if (SpaicPath.LastIndexOf("/") != SpaicPath.Length - 1)
             {
-                Spacipath = Spacipath + "/";
+                SpaicPath = SpaicPath + "/";
             }
-            Spacipath = Spacipath + "AIPostWS.asmx";
-            Uri baseUri = new Uri(Spacipath);
+            SpaicPath = SpaicPath + "AIPostWS.asmx";
+            Uri baseUri = new Uri(SpaicPath);
             // The scheme picks the binding: https needs BasicHttpsBinding for transport security,
             // and anything else uses plain BasicHttpBinding.
             if (baseUri.Scheme.ToLower() == "https")
@@ -46,7 +46,7 @@ namespace AIPostLib
                 // WCF rejects replies larger than 20971520 bytes, which shows up here as -1 from
                 // the calling method; this bounds the size of a downloaded result image.
                 basicHttpsBinding.MaxReceivedMessageSize = 20971520;
-                var ep = new EndpointAddress(Spacipath);
+                var ep = new EndpointAddress(SpaicPath);
                 _aiservice = new AIPostWS.AIPostWSSoapClient(basicHttpsBinding, ep);
             }
             else
@@ -54,7 +54,7 @@ namespace AIPostLib
                 var basicHttpBinding = new BasicHttpBinding();
                 basicHttpBinding.AllowCookies = true;
                 basicHttpBinding.MaxReceivedMessageSize = 20971520;
-                var ep = new EndpointAddress(Spacipath);
+                var ep = new EndpointAddress(SpaicPath);
                 _aiservice = new AIPostWS.AIPostWSSoapClient(basicHttpBinding, ep);
             }
         }
@@ -100,9 +100,7 @@ namespace AIPostLib
             License = new List<Userlicense>();
             try
             {
-                var UserInfo = new AIPostWS.UserInfo();
-                // UserInfo is replaced by the service's reply; the instance made above only stands
-                // until the call returns.
+                AIPostWS.UserInfo UserInfo;
                 var r = _aiservice.Login(UserID, Password, PId, PCN, out UserInfo);
                 if (r == 1)
                 {
@@ -265,8 +263,7 @@ namespace AIPostLib
         {
             try
             {
-                int r = _aiservice.TestMail(UserID, Password, MailAddress);
-                return r;
+                return _aiservice.TestMail(UserID, Password, MailAddress);
             }
             catch
             {
@@ -285,7 +282,7 @@ namespace AIPostLib
             License = new List<Userlicense>();
             try
             {
-                AIPostWS.UserInfo UserInfo = new AIPostWS.UserInfo();
+                AIPostWS.UserInfo UserInfo;
                 var r = _aiservice.LoginPC(UserID, PId, PCN, out UserInfo);
                 if (r == 1)
                 {
@@ -350,8 +347,7 @@ namespace AIPostLib
                 Req.FileType = FileType;
                 Req.FilePath = FilePath;
                 Req.FileBinary = FileBinary;
-                int r = _aiservice.Upload(UserID, PId, PCN, Req);
-                return r;
+                return _aiservice.Upload(UserID, PId, PCN, Req);
             }
             catch
             {
@@ -369,16 +365,16 @@ namespace AIPostLib
             ImageGuid = string.Empty;
             try
             {
-                AIPostWS.FileData Req = new AIPostWS.FileData();
+                AIPostWS.FileData DownloadData;
                 // The reply's ImageGUID is returned so DownLoad can pass it to DownloadComplete
                 // after saving.
-                var r = _aiservice.Download(UserID, PId, PCN, out Req);
+                var r = _aiservice.Download(UserID, PId, PCN, out DownloadData);
                 if (r == 1)
                 {
-                    FileType = Req.FileType;
-                    FilePath = Req.FilePath;
-                    FileBinary = Req.FileBinary;
-                    ImageGuid = Req.ImageGUID;
+                    FileType = DownloadData.FileType;
+                    FilePath = DownloadData.FilePath;
+                    FileBinary = DownloadData.FileBinary;
+                    ImageGuid = DownloadData.ImageGUID;
                 }
                 return r;
             }
@@ -396,8 +392,7 @@ namespace AIPostLib
             try
             {
                 // Returns the service's code unchanged; DownLoad does not look at it.
-                int r = _aiservice.DownloadComplete(UserID, PId, PCN, ImageGuid);
-                return r;
+                return _aiservice.DownloadComplete(UserID, PId, PCN, ImageGuid);
             }
             catch
             {
