@@ -78,10 +78,10 @@ public class CTRL_ValueEdit : UserControl
     [UIPermission(SecurityAction.Demand, Window = UIPermissionWindow.AllWindows)]
     protected override bool ProcessDialogKey(Keys keyData)
     {
-        Keys num = keyData & Keys.KeyCode;
+        Keys keyCode = keyData & Keys.KeyCode;
         // Enter without Ctrl or Alt becomes a Tab press, so focus walks the boxes in TabIndex
         // order. Shift is not masked out, so Shift+Enter also becomes a plain Tab.
-        if (num == Keys.Return && (keyData & (Keys.Control | Keys.Alt)) == Keys.None)
+        if (keyCode == Keys.Return && (keyData & (Keys.Control | Keys.Alt)) == Keys.None)
         {
             SendKeys.Send("{TAB}");
             // Returning true marks the key as handled, so base dialog processing never sees this
@@ -96,11 +96,7 @@ public class CTRL_ValueEdit : UserControl
     [Browsable(true)]
     protected virtual void OnSelectedChanged(EventArgs e)
     {
-        EventHandler<EventArgs> selectedChanged = this.SelectedChanged;
-        if (selectedChanged != null)
-        {
-            selectedChanged(this, e);
-        }
+        SelectedChanged?.Invoke(this, e);
     }
 
     public bool Selected
@@ -115,8 +111,8 @@ public class CTRL_ValueEdit : UserControl
             // light blue and the system control color.
             if (value != _Selected)
             {
-                BackColor = (_Selected = value) ? Color.FromArgb(204, 227, 245) : SystemColors.Control;
                 _Selected = value;
+                BackColor = value ? Color.FromArgb(204, 227, 245) : SystemColors.Control;
             }
         }
     }
@@ -303,7 +299,7 @@ public class CTRL_ValueEdit : UserControl
             // True turns the IME off for the account, sub-account and department boxes on both
             // sides, and false turns it on. The tax, date, amount, company and memo boxes keep
             // their designer settings.
-            ImeMode imeMode = ((!value) ? ImeMode.On : ImeMode.Off);
+            ImeMode imeMode = value ? ImeMode.Off : ImeMode.On;
             textAccountDebit.ImeMode = imeMode;
             textSubAccountDebit.ImeMode = imeMode;
             textDepartmentDebit.ImeMode = imeMode;
@@ -417,7 +413,7 @@ public class CTRL_ValueEdit : UserControl
     {
         if (!_RecordData.ContainsKey("uid"))
         {
-            _RecordData.Add("uid", (string.IsNullOrEmpty(UID) ? Guid.NewGuid().ToString() : UID));
+            _RecordData.Add("uid", string.IsNullOrEmpty(UID) ? Guid.NewGuid().ToString() : UID);
             _RecordData.Add("parent", _ParentDataID);
         }
         setValue("flag", Flag ? "0" : "1");

@@ -39,23 +39,21 @@ internal class DataReconciliation
         {
             return;
         }
-        DateTime result = default(DateTime);
-        int result2 = 0;
-        if (!DateTime.TryParse(AddDate, out result) || !int.TryParse(AddAmount, out result2))
+        if (!DateTime.TryParse(AddDate, out DateTime ParsedDate) || !int.TryParse(AddAmount, out int ParsedAmount))
         {
             IsOK = false;
             return;
         }
         if (!Date.HasValue)
         {
-            Date = result;
+            Date = ParsedDate;
         }
-        else if (Date != result)
+        else if (Date != ParsedDate)
         {
             IsOK = false;
             return;
         }
-        Amount += result2;
+        Amount += ParsedAmount;
         IndexList.Add(ListItem);
     }
 }
