@@ -161,7 +161,7 @@ namespace JpgViewer
 		private void Convert()
 		{
 			// ファイル名リスト
-			List<string> ErroFileName = new List<string>();
+			List<string> ErrorFileNames = new List<string>();
 
 			// Every file is attempted even after a failure; any exception from UpdateValue is
 			// caught and only the file name is kept for the report.
@@ -178,15 +178,15 @@ namespace JpgViewer
 
 					// Names are compared without their directory, so two paths that share a file
 					// name appear once in the message.
-					if (!ErroFileName.Contains(name))
-						ErroFileName.Add(name);
+					if (!ErrorFileNames.Contains(name))
+						ErrorFileNames.Add(name);
 				}
 			}
 
 			// 処理失敗したファイルがあるか？
-			if (ErroFileName.Count != 0)
+			if (ErrorFileNames.Count != 0)
 			{
-				MessageBox.Show(string.Format("以下のファイルの更新に失敗しました。ファイルが使用中でないか確認してください。\r\n{0}", string.Join("\r\n", ErroFileName.ToArray())),
+				MessageBox.Show(string.Format("以下のファイルの更新に失敗しました。ファイルが使用中でないか確認してください。\r\n{0}", string.Join("\r\n", ErrorFileNames.ToArray())),
 					"スパイク", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 

@@ -51,7 +51,7 @@ namespace JpgViewer
 		/// Configuration owned by the caller; read in Load and written in buttonOK_Click.
 		/// </summary>
 		private ConfigEx _Config;
-		private AIPostLib.AIPostWebServiceManage _Service = new AIPostLib.AIPostWebServiceManage();
+		private AIPostWebServiceManage _Service = new AIPostWebServiceManage();
 		/// <summary>
 		/// Filled by GetSupportList; each entry's Key identifies a data kind and its Value is the
 		/// text shown to the user.
